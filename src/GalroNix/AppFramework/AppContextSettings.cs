@@ -1,0 +1,9 @@
+using System;
+
+namespace GalroNix.AppFramework
+{
+    public class AppContextSettings
+    {
+        public static String ProductName { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GalroNix.AppFramework
+{
+    public static class StartupSettings
+    {
+        public static Boolean IsThreadSafe { get; set; }
+    }
+}

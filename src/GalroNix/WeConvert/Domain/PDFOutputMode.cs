@@ -1,0 +1,8 @@
+namespace GalroNix.WeConvert.Domain
+{
+    public enum PDFOutputMode
+    {
+        LocalFolderDefault,
+        CustomLocation
+    }
+}

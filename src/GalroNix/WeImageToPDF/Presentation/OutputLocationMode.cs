@@ -1,0 +1,8 @@
+namespace GalroNix.WeImageToPDF.Presentation
+{
+    public enum OutputLocationMode
+    {
+        ProgramCurrentDirectory,
+        UserSpecifiedLocation
+    }
+}
