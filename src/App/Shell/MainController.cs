@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using App.Resources;
@@ -35,10 +34,7 @@ namespace App.Shell
             this.job = new ConversionJob();
             // The job is added to the shared registry so that registry events, such as the
             // output-mode request, can reach it.
-            List<JobHandler> handlers = DefaultObject<JobRegistry>.Default.Handlers;
-            JobHandler[] added = new JobHandler[1];
-            added[0] = this.job;
-            handlers.AddRange(added);
+            DefaultObject<JobRegistry>.Default.Handlers.Add(this.job);
             AppContextSettings.ProductName = StringTable.GetText9();
             LifecycleHost.Current.Initialize();
             ((AppSettings) AppContextCommonGeneric<AppContextSettings>.Default).UseExistingInstance = false;
