@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Text;
 
 namespace App.Resources
@@ -8,7 +7,6 @@ namespace App.Resources
     /// Holds text as bytes that are unscrambled once, then turned into strings on first use and
     /// cached.
     /// </summary>
-    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
     internal class StringTable
     {
         /// <summary>
