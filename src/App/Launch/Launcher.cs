@@ -34,11 +34,11 @@ namespace App.Launch
                 }
                 catch (Exception formatError)
                 {
-                    message = StringTable.GetText0();
+                    message = StringTable.GetFallbackErrorFormat();
                     // The fallback format gets both exception messages joined by a separator, so
                     // the original cause stays visible.
-                    message = String.Format(message, error.Message + StringTable.GetText1() + formatError.Message);
-                    caption = StringTable.GetText2();
+                    message = String.Format(message, error.Message + StringTable.GetErrorSeparator() + formatError.Message);
+                    caption = StringTable.GetFallbackErrorCaption();
                 }
 
                 // Shown with no owner window, since the main form may never have been created.

@@ -26,7 +26,7 @@ namespace App.Resources
 
         internal static Byte[] EncodedText;
         /// <summary>
-        /// Size must match the number of GetText methods, or a higher index throws
+        /// Size must match the number of entries, or a higher index throws
         /// IndexOutOfRangeException.
         /// </summary>
         internal static String[] DecodedCache = new String[13];
@@ -35,7 +35,7 @@ namespace App.Resources
 
 #region Static Methods
 
-        public static String GetText0()
+        public static String GetFallbackErrorFormat()
         {
             String text = DecodedCache[0];
             // Each entry starts where the previous one ends, so 0+260 gives 260 for the next entry
@@ -43,13 +43,13 @@ namespace App.Resources
             return text ?? Decode(0, 0, 260);
         }
 
-        public static String GetText1()
+        public static String GetErrorSeparator()
         {
             String text = DecodedCache[1];
             return text ?? Decode(1, 260, 4);
         }
 
-        public static String GetText2()
+        public static String GetFallbackErrorCaption()
         {
             String text = DecodedCache[2];
             return text ?? Decode(2, 264, 14);
@@ -67,31 +67,31 @@ namespace App.Resources
             return text ?? Decode(4, 329, 3);
         }
 
-        public static String GetText5()
+        public static String GetApplicationDirectory()
         {
             String text = DecodedCache[5];
             return text ?? Decode(5, 332, 14);
         }
 
-        public static String GetText6()
+        public static String GetComparisonType()
         {
             String text = DecodedCache[6];
             return text ?? Decode(6, 346, 1);
         }
 
-        public static String GetText7()
+        public static String GetDefaultResourceManagerName()
         {
             String text = DecodedCache[7];
             return text ?? Decode(7, 347, 2);
         }
 
-        public static String GetText8()
+        public static String GetLogFileLocationStrategy()
         {
             String text = DecodedCache[8];
             return text ?? Decode(8, 349, 7);
         }
 
-        public static String GetText9()
+        public static String GetProductName()
         {
             String text = DecodedCache[9];
             return text ?? Decode(9, 356, 4);

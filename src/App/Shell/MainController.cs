@@ -26,16 +26,16 @@ namespace App.Shell
             // The base configuration and AppSettings values are set before LifecycleHost
             // initializes, because initialization reads them.
             base.Configure(false);
-            AppSettings.ApplicationDirectory = StringTable.GetText5();
-            AppSettings.ComparisonType = StringTable.GetText6();
-            AppSettings.SetDefaultResourceManager(StringTable.GetText7(), null, false);
-            AppSettings.SetLogFileLocationStrategy(StringTable.GetText8());
+            AppSettings.ApplicationDirectory = StringTable.GetApplicationDirectory();
+            AppSettings.ComparisonType = StringTable.GetComparisonType();
+            AppSettings.SetDefaultResourceManager(StringTable.GetDefaultResourceManagerName(), null, false);
+            AppSettings.SetLogFileLocationStrategy(StringTable.GetLogFileLocationStrategy());
             StartupSettings.IsThreadSafe = false;
             this.job = new ConversionJob();
             // The job is added to the shared registry so that registry events, such as the
             // output-mode request, can reach it.
             DefaultObject<JobRegistry>.Default.Handlers.Add(this.job);
-            AppContextSettings.ProductName = StringTable.GetText9();
+            AppContextSettings.ProductName = StringTable.GetProductName();
             LifecycleHost.Current.Initialize();
             ((AppSettings) AppContextCommonGeneric<AppContextSettings>.Default).UseExistingInstance = false;
         }
